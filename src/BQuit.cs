@@ -1,0 +1,14 @@
+using UnityEngine;
+
+
+
+public class BQuit : MonoBehaviour {
+	
+	void Start () {
+
+	}
+	
+	void OnClick(){
+		Application.LoadLevel( "SniperWelcome" );
+	}
+}

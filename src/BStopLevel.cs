@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class BStopLevel : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class rank1 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		this.gameObject.GetComponent<UIButtonSound>().volume=MyDefine.volumn;
+	}
+
+	void OnClick(){
+	
+	}
+}
