@@ -176,8 +176,6 @@ public class Level : MonoBehaviour
 		audio.volume = MyDefine.volumn;
 		GameObject.FindGameObjectWithTag("Player").BroadcastMessage ("SetVolum", MyDefine.volumn, SendMessageOptions.DontRequireReceiver);
 		beginTime = Time.time;
-		theTimeLabel.text = "" + labelTime;
-		labelTime--;
 		levelLabel.text = "L" + nowLevel;
 		theCamera = GameObject.FindGameObjectWithTag ("MainCamera").GetComponent <Camera>();
 		screenWidthR = 800f / Screen.width;
@@ -201,6 +199,8 @@ public class Level : MonoBehaviour
 		}else if(mapID == 4)
 		{
 		}
+		theTimeLabel.text = "" + labelTime;
+		labelTime--;
 		MyDefine.isBack = true;
 		addLifeNum = PlayerPrefs.GetInt ("Medicalnum",0);
 		MyDefine.isMapBlocksShowed = false;

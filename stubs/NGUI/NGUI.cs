@@ -15,7 +15,7 @@ public class UISprite : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public float sliderValue;
+	public float sliderValue = 1;
 }
 
 public class UIButtonSound : MonoBehaviour

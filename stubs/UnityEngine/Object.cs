@@ -108,6 +108,11 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
+		public T[] GetComponents<T>()
+		{
+			return components.OfType<T>().ToArray();
+		}
+
 		public void SendMessage(string methodName)
 		{
 			Engine.Send(new[] { this }, methodName, null, false, SendMessageOptions.RequireReceiver);
