@@ -46,12 +46,16 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Running())
+			List<MonoBehaviour> starting;
+			while ((starting = Running().Where(b => !b.started).ToList()).Count > 0)
 			{
-				if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
+				foreach (MonoBehaviour b in starting)
 				{
-					b.started = true;
-					Call(b, "Start", null, false);
+					if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
+					{
+						b.started = true;
+						Call(b, "Start", null, false);
+					}
 				}
 			}
 			foreach (MonoBehaviour b in Running())
