@@ -61,17 +61,21 @@ public class LevelTests
 	[Fact]
 	public void FloorAndWallEnemiesComeInWaves()
 	{
-		Level(1, 2);
-		Assert.Equal(4, Count("EnemyFloor(Clone)"));
-		Do("send Level dieAEnemy true", "wait 10");
-		Assert.Equal(4, Count("EnemyFloor(Clone)"));
-
-		Fresh();
-		Level(1, 45);
-		Do("wait 7.5", "send Level dieAEnemy true");
-		Assert.Equal(4, Count("EnemyFloor(Clone)"));
-		Do("wait 1");
-		Assert.Equal(7, Count("EnemyFloor(Clone)"));
+		int[] second = { 3, 3, 2 };
+		for (int map = 1; map <= 3; map++)
+		{
+			Fresh();
+			Level(map, 2);
+			Assert.Equal(4, Count("EnemyFloor(Clone)"));
+			Do("send Level dieAEnemy true", "wait 10");
+			Assert.Equal(4, Count("EnemyFloor(Clone)"));
+			Fresh();
+			Level(map, 45);
+			Do("wait 7.5", "send Level dieAEnemy true");
+			Assert.Equal(4, Count("EnemyFloor(Clone)"));
+			Do("wait 1");
+			Assert.Equal(4 + second[map - 1], Count("EnemyFloor(Clone)"));
+		}
 
 		Fresh();
 		Level(2, 3);
