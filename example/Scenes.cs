@@ -159,12 +159,11 @@ public static class Scenes
 
 		aim.theMainCamera = Make("MainCamera", null, "MainCamera").AddComponent<Camera>();
 		Make("Ad", null, "Ad").AddComponent<GoogleMobileAdsDemoScript>();
-		foreach (string label in new[] { "ThisClipNum", "TotalNum", "Score", "Time", "LevelLabel" })
-		{
-			Add<UILabel>(label, panel);
-		}
-		level.theTimeLabel = GameObject.Find("Time").GetComponent<UILabel>();
-		level.levelLabel = GameObject.Find("LevelLabel").GetComponent<UILabel>();
+		Add<UILabel>("ThisClipNum", panel);
+		Add<UILabel>("TotalNum", panel);
+		Add<UILabel>("Score", panel);
+		level.theTimeLabel = Add<UILabel>("Time", panel);
+		level.levelLabel = Add<UILabel>("LevelLabel", panel);
 		level.theSlider = Add<UISlider>("LifeBar", panel);
 		level.enemyLifeBar = Add<UISlider>("EnemyLifeBar", panel);
 		Sprite("Foreground", level.enemyLifeBar.transform, false);
@@ -187,14 +186,13 @@ public static class Scenes
 		aim.NearToFar = Add<UISlider>("NearToFar", panel);
 		aim.NearToFar.gameObject.SetActive(false);
 		aim.rightControl = right;
-		Transform stopPanel = Make("StopPanel", prefabs.transform).transform;
-		aim.buttonsDisabledWhenAiming = new[] {
-			Button<BStop>("BStop", panel).gameObject,
-			Button<UseAddLife>("UseAddLife", panel).gameObject,
-			Button<UseBomb>("UseBomb", panel).gameObject };
-		GameObject.Find("BStop").GetComponent<BStop>().stopPanel = stopPanel.gameObject;
-		level.addLifeNumLabel = Add<UILabel>("AddNum", GameObject.Find("UseAddLife").transform);
-		weapons[2].GetComponent<AmmoDisplayMy>().leftLabel = Add<UILabel>("BombNum", GameObject.Find("UseBomb").transform);
+		BStop stop = Button<BStop>("BStop", panel);
+		stop.stopPanel = Make("StopPanel", prefabs.transform);
+		UseAddLife useAddLife = Button<UseAddLife>("UseAddLife", panel);
+		UseBomb useBomb = Button<UseBomb>("UseBomb", panel);
+		aim.buttonsDisabledWhenAiming = new[] { stop.gameObject, useAddLife.gameObject, useBomb.gameObject };
+		level.addLifeNumLabel = Add<UILabel>("AddNum", useAddLife.transform);
+		weapons[2].GetComponent<AmmoDisplayMy>().leftLabel = Add<UILabel>("BombNum", useBomb.transform);
 		Transform coinLabel = Add<UILabel>("CoinLabel", prefabs.transform).transform;
 		Add<ScoreLabel>("ScoreLabel", panel).coinLabel = coinLabel;
 		if (name == "MaTou")
@@ -225,9 +223,9 @@ public static class Scenes
 		Add<UILabel>("LabelRight", guide);
 		level.guide = guide.gameObject;
 
-		Button<BCancel>("BCancel", stopPanel);
-		Button<BQuit>("BQuit", stopPanel);
-		Button<Replay>("Replay", stopPanel);
+		Button<BCancel>("BCancel", stop.stopPanel.transform);
+		Button<BQuit>("BQuit", stop.stopPanel.transform);
+		Button<Replay>("Replay", stop.stopPanel.transform);
 		Transform winPanel = Make("WinPanel", prefabs.transform).transform;
 		foreach (string label in new[] { "HeadScore", "KillScore", "TimeScore", "LifeScore", "TotalScore" })
 		{

@@ -103,7 +103,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> Active()
 		{
-			return roots.ToList().Where(go => go.active).SelectMany(go => go.Tree()).Where(go => go.activeInHierarchy);
+			return roots.ToList().SelectMany(go => go.Tree()).Where(go => go.activeInHierarchy);
 		}
 
 		internal static void Wake(Component c)
