@@ -131,7 +131,7 @@ public class MenuSceneButtons : MonoBehaviour {
              {
                  BackOperation();
                  return;
-             }else if(id == 2 ||id == 3)
+             }else if(id == 1 || id == 2 ||id == 3)
              {
                  MyDefine.isMapBlocksShowed = false;
              }

@@ -119,6 +119,13 @@ public class MenuTests
 		Do("key Home");
 		Assert.NotSame(panel, Find("Panel"));
 		Assert.Equal("SniperWelcome", Application.loadedLevelName);
+
+		Menu();
+		Do("click BMap1", "wait 0.1", "click BSetting", "wait 1");
+		panel = Find("Panel");
+		Do("click BBack");
+		Assert.NotSame(panel, Find("Panel"));
+		Assert.Equal("SniperWelcome", Application.loadedLevelName);
 	}
 
 	[Fact]
