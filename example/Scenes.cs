@@ -75,7 +75,7 @@ public static class Scenes
 				Transform button = Button<Level1>("" + level, blocks[b].transform).transform;
 				foreach (string part in new[] { "Lock", "Unlock", "Select", "CheckSprite" })
 				{
-					Sprite(part, button);
+					Sprite(part, button, part != "CheckSprite");
 				}
 			}
 		}
