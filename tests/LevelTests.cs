@@ -187,6 +187,17 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void ScoreLabelShowsACoinLabelAtThePointOnThePanel()
+	{
+		Level(2, 2);
+		ScoreLabel.theScoreLabel.Show(new Vector3(500, 300, 0), "Coin");
+		Transform label = Find("Coin").transform;
+		Assert.Same(Find("Panel").transform, label.parent);
+		Assert.Equal(100, label.localPosition.x);
+		Assert.Equal(60, label.localPosition.y);
+	}
+
+	[Fact]
 	public void LifeStopsAtAHundredAndTheMedkitRefillsIt()
 	{
 		Level(2, 2);
