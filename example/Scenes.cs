@@ -1,7 +1,6 @@
 using UnityEngine;
 
-// Builds each scene in code, with blank art, as ../shared/SCENES.md lists it: what the Unity editor
-// would hold.
+// Builds each scene in code, with blank art: what the Unity editor would hold.
 public static class Scenes
 {
 	static GameObject prefabs;
