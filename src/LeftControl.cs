@@ -92,8 +92,8 @@ public class LeftControl : MonoBehaviour
 			for(int i = 0; i < count; i++){
 			theTouch = Input.touches[i];
 				pos = theTouch.position;
-				if(pos.x < screenWidth && pos.y < top && theTouch.fingerId == fingerID){
-					if(theTouch.phase == TouchPhase.Moved){
+				if(theTouch.fingerId == fingerID){
+					if(pos.x < screenWidth && pos.y < top && theTouch.phase == TouchPhase.Moved){
 						offH = -400 + pos.x * scaleH - beginNguiPos.x;
 						if(offH > buttonMaxOffset){
 							offH = buttonMaxOffset;
@@ -123,7 +123,7 @@ public class LeftControl : MonoBehaviour
 						horizontal.axis = offH * sensitivetyH;
 						vetical.axis = offV * sensitivetyV;
 					}
-					if(theTouch.phase == TouchPhase.Ended){
+					if(theTouch.phase == TouchPhase.Ended || theTouch.phase == TouchPhase.Canceled){
 						beginTouch = false;
 						theButtonSprite.enabled = false;
 						horizontal.axis = 0;

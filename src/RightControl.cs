@@ -128,7 +128,7 @@ public class RightControl : MonoBehaviour {
 							}
 						}
 					}
-					else if(theTouch.phase == TouchPhase.Ended){
+					else if(theTouch.phase == TouchPhase.Ended || theTouch.phase == TouchPhase.Canceled){
 						beginTouch = false;
 						horizontal.axis = 0;
 						vetical.axis = 0;
