@@ -264,6 +264,15 @@ public class Level : MonoBehaviour
 						PlayerPrefs.SetInt ("total2", PlayerPrefs.GetInt("total2", 0) + theAddScore - t);
 					}
 				}
+				else if(mapID == 3)
+				{
+					int t = PlayerPrefs.GetInt ("scoreMapThree" + nowLevel,0);
+					if(t < theAddScore)
+					{
+						PlayerPrefs.SetInt("scoreMapThree" + nowLevel, theAddScore);
+						PlayerPrefs.SetInt ("total3", PlayerPrefs.GetInt("total3", 0) + theAddScore - t);
+					}
+				}
 			}
 			if(labelTime >= 0)
 			{
@@ -428,7 +437,7 @@ public class Level : MonoBehaviour
 					if( (Time.time - beginTime) > GenerateAWallEnemyTime && wallEnemyGeneratedNum < 4)
 					{
 						generateAWallEnemy ();
-						GenerateAWallEnemyTime += GenerateAWallEnemyTime;
+						GenerateAWallEnemyTime += 5;
 					}
 				}
 			}
@@ -439,7 +448,7 @@ public class Level : MonoBehaviour
 					if( (Time.time - beginTime) > GenerateAWallEnemyTime && wallEnemyGeneratedNum < 5)
 					{
 						generateAWallEnemy ();
-						GenerateAWallEnemyTime += GenerateAWallEnemyTime;
+						GenerateAWallEnemyTime += 5;
 					}
 				}
 			}
@@ -450,7 +459,7 @@ public class Level : MonoBehaviour
 					if( (Time.time - beginTime) > GenerateAWallEnemyTime && wallEnemyGeneratedNum < 6)
 					{
 						generateAWallEnemy();
-						GenerateAWallEnemyTime += GenerateAWallEnemyTime;
+						GenerateAWallEnemyTime += 5;
 					}
 				}
 			}
@@ -461,7 +470,7 @@ public class Level : MonoBehaviour
 					if( (Time.time - beginTime) > GenerateAWallEnemyTime && wallEnemyGeneratedNum < 7)
 					{
 						generateAWallEnemy();
-						GenerateAWallEnemyTime += GenerateAWallEnemyTime;
+						GenerateAWallEnemyTime += 5;
 					}
 				}	
 			}
@@ -472,7 +481,7 @@ public class Level : MonoBehaviour
 					if( (Time.time - beginTime) > GenerateAWallEnemyTime && wallEnemyGeneratedNum < 8 )
 					{
 						generateAWallEnemy();
-						GenerateAWallEnemyTime += GenerateAWallEnemyTime;
+						GenerateAWallEnemyTime += 5;
 					}
 				}
 			}
@@ -623,11 +632,8 @@ public class Level : MonoBehaviour
 				{
 					generateNFloorEnemy(2);
 				}
-				if(nowLevel < 40)
-				{
-					noEnemyNow = true;
-					return;
-				}
+				noEnemyNow = true;
+				return;
 			}
 			if(isNighTwo == false && (Time.time - beginTime) > 35f && enemyNumFloorNow < 7)
 			{
