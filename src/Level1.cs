@@ -59,8 +59,8 @@ public class Level1 : MonoBehaviour {
 
 	void Update () 
 	{
-		// isCheck is static and shared by every level button. Each button keeps its own timer, and
-		// the first one past one second clears the flag for all.
+		// isCheck is static and shared by every level button. Each button keeps its own timer, reset
+		// while the flag is off, and the first one past one second clears the flag for all.
 		if(isCheck)
 		{
 			theTime += Time.deltaTime;
@@ -78,6 +78,10 @@ public class Level1 : MonoBehaviour {
 				gameObject.transform.FindChild("CheckSprite").GetComponent<UISprite>().enabled = false;
 			}
 
+		}
+		else
+		{
+			theTime = 0;
 		}
 	}
 }
