@@ -163,6 +163,23 @@ public class LevelTests
 		MyDefine.nowLevel = 1;
 		Do("click Replay", "wait 0.1", "send Level dieAEnemy true", "send Level dieAEnemy true", "send Level dieAEnemy true", "send Level dieAEnemy true");
 		Assert.Equal(4, Int("blockIDMap1"));
+
+		Fresh();
+		Level(2, 40);
+		for (int second = 0; second < 60 && Int("blockIDMap2") == 40; second++)
+		{
+			for (int i = Level.theLevel.enemyNumFloorNow; i > 0; i--)
+			{
+				Do("send Level dieAEnemy true");
+			}
+			foreach (GameObject wall in Engine.roots.Where(go => go.name == "EnemyWall(Clone)").ToArray())
+			{
+				Level.theLevel.dieAEnemy(false, wall.GetComponent<EnemyWall>().posID);
+				Object.Destroy(wall);
+			}
+			Do("wait 1");
+		}
+		Assert.Equal(41, Int("blockIDMap2"));
 	}
 
 	[Fact]
@@ -367,6 +384,12 @@ public class LevelTests
 		Do("touch ended 300 120");
 		Assert.Equal(0, move[0].axis);
 		Assert.False(On("LeftControl"));
+		foreach (string release in new[] { "touch ended 500 120", "touch canceled 200 120" })
+		{
+			Do("touch began 100 100", "touch moved 200 120", "touch moved 500 120", release);
+			Assert.Equal(0, move[0].axis);
+			Assert.False(On("LeftControl"));
+		}
 
 		InputItem[] look = Find("RightControl").GetComponents<InputItem>();
 		Do("touch began 730 80", "touch moved 730 80 10 10");
@@ -378,6 +401,8 @@ public class LevelTests
 		Assert.Equal(0, look[0].axis);
 		Do("touch moved 600 300 10 20", "touch ended 600 300");
 		Assert.Equal(0, look[1].axis);
+		Do("touch began 600 300", "touch moved 600 300 10 20", "touch canceled 600 300");
+		Assert.Equal(0, look[0].axis);
 	}
 
 	[Fact]
