@@ -70,7 +70,7 @@ public class Level : MonoBehaviour
 	int wave =0;
 	public GameObject buyPanel;
 	public int addLifeNum;
-	Transform playerTransfrom;
+	Transform playerTransform;
 	public UILabel addLifeNumLabel;
 	bool noEnemyNow;
 	bool isGameOver;
@@ -90,26 +90,26 @@ public class Level : MonoBehaviour
 		
 		player = GameObject.FindGameObjectWithTag("Player");
 		
-		playerTransfrom = player.transform;
+		playerTransform = player.transform;
 		
 		if(MyDefine.mapID == 2)
 		{
 			if(nowLevel % 4 == 0)
 			{
-				playerTransfrom.localPosition = new Vector3(-16.261f, 13.17f, -7.16f);
-				playerTransfrom.rotation = Quaternion.Euler(new Vector3(14.75f, 88.56f, 0.0f));
+				playerTransform.localPosition = new Vector3(-16.261f, 13.17f, -7.16f);
+				playerTransform.rotation = Quaternion.Euler(new Vector3(14.75f, 88.56f, 0.0f));
 			}
 			else 
 			{
 				if(Random.Range(0,2) == 0)
 				{
-					playerTransfrom.localPosition = new Vector3(-12.007f, 8.26f, 4.6f);
-					playerTransfrom.rotation = Quaternion.Euler(new Vector3(13.9f, 82.6f, 358.7f));
+					playerTransform.localPosition = new Vector3(-12.007f, 8.26f, 4.6f);
+					playerTransform.rotation = Quaternion.Euler(new Vector3(13.9f, 82.6f, 358.7f));
 				}
 				else 
 				{
-					playerTransfrom.localPosition = new Vector3(-12.007f, 8.26f, 4.6f);
-					playerTransfrom.rotation = Quaternion.Euler(new Vector3(13.24f, 106.7f, 4.45f));
+					playerTransform.localPosition = new Vector3(-12.007f, 8.26f, 4.6f);
+					playerTransform.rotation = Quaternion.Euler(new Vector3(13.24f, 106.7f, 4.45f));
 				}
 				
 			}
@@ -118,26 +118,26 @@ public class Level : MonoBehaviour
 		{
 			if (Random.Range(0, 2) == 0)
 			{
-				playerTransfrom.localPosition = new Vector3(5f, 5f, -28f);
-				playerTransfrom.rotation = Quaternion.Euler(new Vector3(13.12f, -27.7f, -6.8f));
+				playerTransform.localPosition = new Vector3(5f, 5f, -28f);
+				playerTransform.rotation = Quaternion.Euler(new Vector3(13.12f, -27.7f, -6.8f));
 			}
 			else
 			{
-				playerTransfrom.localPosition = new Vector3(0f, 5f, -28f);
-				playerTransfrom.rotation = Quaternion.Euler(new Vector3(-9.508072f, 442.7762f, 353.5867f));
+				playerTransform.localPosition = new Vector3(0f, 5f, -28f);
+				playerTransform.rotation = Quaternion.Euler(new Vector3(-9.508072f, 442.7762f, 353.5867f));
 			}
 		}
 		else if (MyDefine.mapID == 3)
 		{
 			if (Random.Range(0, 2) == 1)
 			{
-				playerTransfrom.localPosition = new Vector3(-26.428f, 1.17f, -3.384f);
-				playerTransfrom.rotation = Quaternion.Euler(new Vector3(0, 82.77f, 0));
+				playerTransform.localPosition = new Vector3(-26.428f, 1.17f, -3.384f);
+				playerTransform.rotation = Quaternion.Euler(new Vector3(0, 82.77f, 0));
 			}
 			else
 			{
-				playerTransfrom.localPosition = new Vector3(-27.97f, 1.17f, 2.46f);
-				playerTransfrom.rotation = Quaternion.Euler(new Vector3(0, 82.77f, 0));
+				playerTransform.localPosition = new Vector3(-27.97f, 1.17f, 2.46f);
+				playerTransform.rotation = Quaternion.Euler(new Vector3(0, 82.77f, 0));
 				MyDefine.isFightStart = true;
 				GameObject[] ringEnemies = GameObject.FindGameObjectsWithTag("AEnemy");
 				for(int i = 0; i < ringEnemies.Length; i++)
@@ -237,7 +237,7 @@ public class Level : MonoBehaviour
 			if(saveTheLevelScore == false)
 			{
 				saveTheLevelScore = true;
-				int theAddScore = scoreInThisLevel + labelTime * 10 +lifeLeft * 5;
+				int theAddScore = scoreInThisLevel + labelTime * scorePerSecond +lifeLeft * 5;
 				secondsLeft = labelTime;
 				GameObject.FindGameObjectWithTag("Ad").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
 				GameObject ins = (GameObject)Instantiate(winPanel);
@@ -762,20 +762,20 @@ public class Level : MonoBehaviour
 		enemyNumWallNow ++;
 		enemyNumTotalNow ++;
 		int index = 0;
-		int[] hasNoEnenmy = new int[enemyBornPosWallNum];
+		int[] hasNoEnemy = new int[enemyBornPosWallNum];
 		for(int i = 0; i < enemyBornPosWallNum; i++)
 		{
 			if(hasAEnemy[i] == false)
 			{
-				hasNoEnenmy [index++] = i;
+				hasNoEnemy [index++] = i;
 			}
 		}
 		int toTry = Random.Range(0, index);
-		GameObject Eww = (GameObject)Instantiate(
+		GameObject wallEnemy = (GameObject)Instantiate(
 			enemyWall[Random.Range(0, enemyWallNum)],
-			EnemyBornPosesWall[hasNoEnenmy[toTry]].position - new Vector3(0f,0.6f,0f), Quaternion.identity);
-		Eww.GetComponent <EnemyWall>().SetPos(hasNoEnenmy[toTry]);
-		hasAEnemy [hasNoEnenmy[toTry]] = true;
+			EnemyBornPosesWall[hasNoEnemy[toTry]].position - new Vector3(0f,0.6f,0f), Quaternion.identity);
+		wallEnemy.GetComponent <EnemyWall>().SetPos(hasNoEnemy[toTry]);
+		hasAEnemy [hasNoEnemy[toTry]] = true;
 	}
 	
 	public void dieAEnemy(bool isFloor, int id = 0)
