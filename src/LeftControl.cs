@@ -17,7 +17,7 @@ public class LeftControl : MonoBehaviour
 	private bool beginTouch;
 	private Touch theTouch;
 	
-	private Transform theLeftButtonTransfrom;
+	private Transform theLeftButtonTransform;
 	private UISprite theButtonSprite;
 	
 	private float top;
@@ -25,8 +25,8 @@ public class LeftControl : MonoBehaviour
 	private Vector3 beginNguiPos = Vector3.zero;
 	
 	private float sliderValue;
-	private float sensitivetyH = 0.1f;
-	private float sensitivetyV = 0.1f;
+	private float sensitivityH = 0.1f;
+	private float sensitivityV = 0.1f;
 	
 	public InputItem horizontal;
 	public InputItem vetical;
@@ -41,18 +41,18 @@ public class LeftControl : MonoBehaviour
 		if(MyDefine.anice){
 			sliderValue = PlayerPrefs.GetFloat("LValue", 0.5f);
 			if(sliderValue - 0.5f > 0.01f){
-				sensitivetyH = 0.1f + (sliderValue - 0.5f)*0.2f;
+				sensitivityH = 0.1f + (sliderValue - 0.5f)*0.2f;
 			}
 			else if(sliderValue - 0.5f < -0.01f){
-				sensitivetyH = 0.1f - (0.5f - sliderValue)*0.1f;
+				sensitivityH = 0.1f - (0.5f - sliderValue)*0.1f;
 			}
-			sensitivetyV = sensitivetyH;
+			sensitivityV = sensitivityH;
 		}else{
-			sensitivetyV = 0;
-			sensitivetyH = 0;
+			sensitivityV = 0;
+			sensitivityH = 0;
 		}
-		theLeftButtonTransfrom = GameObject.Find("LeftControl").transform;
-		theButtonSprite = theLeftButtonTransfrom.GetComponent<UISprite>();
+		theLeftButtonTransform = GameObject.Find("LeftControl").transform;
+		theButtonSprite = theLeftButtonTransform.GetComponent<UISprite>();
 		
 		scaleH = 800f / Screen.width;
 		scaleV = 480f / Screen.height;
@@ -81,8 +81,8 @@ public class LeftControl : MonoBehaviour
 					
 					pos.y = -240 + pos.y * scaleV;
 					pos.x = -400 + pos.x * scaleH;
-					pos.z = theLeftButtonTransfrom.position.z;
-					theLeftButtonTransfrom.localPosition = pos;
+					pos.z = theLeftButtonTransform.position.z;
+					theLeftButtonTransform.localPosition = pos;
 					
 					theButtonSprite.enabled = true;
 					beginNguiPos = pos;
@@ -119,9 +119,9 @@ public class LeftControl : MonoBehaviour
 							}
 						}
 						
-						theLeftButtonTransfrom.localPosition = beginNguiPos + new Vector3(offH,offV,0);
-						horizontal.axis = offH * sensitivetyH;
-						vetical.axis = offV * sensitivetyV;
+						theLeftButtonTransform.localPosition = beginNguiPos + new Vector3(offH,offV,0);
+						horizontal.axis = offH * sensitivityH;
+						vetical.axis = offV * sensitivityV;
 					}
 					if(theTouch.phase == TouchPhase.Ended || theTouch.phase == TouchPhase.Canceled){
 						beginTouch = false;

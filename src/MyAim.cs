@@ -53,9 +53,9 @@ public class MyAim : MonoBehaviour {
 	float silderValueLastAS50 = 0.3f;
 
 
-	float awpStandardSensivity = 0.5f;
-	float aw50StandardSensivity = 0.4f;
-	float as50StandardSensivity = 0.3f;
+	float awpStandardSensitivity = 0.5f;
+	float aw50StandardSensitivity = 0.4f;
+	float as50StandardSensitivity = 0.3f;
 
 
 	void Awake()
@@ -187,7 +187,7 @@ public class MyAim : MonoBehaviour {
 		}
 		// Sensitivity is restored here, and field of view returns to 60 in each rifle branch
 		// below.
-		rightControl.BackSensitivety();
+		rightControl.BackSensitivity();
 		NearToFar.gameObject.SetActive(false);
 		rightControl.isAiming = false;
 		for(int i = 0;i<buttonsDisabledWhenAiming.Length;i++)
@@ -261,25 +261,25 @@ public class MyAim : MonoBehaviour {
 			// widen past 45, for example 0 gives 53.57.
 			fieldOfView = awpFar - scaleAwp * (value - 0.3f);
 			silderValueLastWap = value;
-			standard = awpStandardSensivity;
+			standard = awpStandardSensitivity;
 			// Sensitivity falls as zoom rises: 0.5 * (1.3 - 0.3) = 0.5 at slider 0.3, and about
 			// 0.15 near 1.0.
-			rightControl.SetSensitivety(standard * (1.3f - value));
+			rightControl.SetSensitivity(standard * (1.3f - value));
 		}
 		else if(selectdGun == "AW50")
 		{
 			fieldOfView = aw50Far - scaleAw50 * (value - 0.3f);
 			silderValueLastAW50 = value;
-			standard = aw50StandardSensivity;
-			rightControl.SetSensitivety(standard *(1.3f - value));
+			standard = aw50StandardSensitivity;
+			rightControl.SetSensitivity(standard *(1.3f - value));
 		}
 		else if(selectdGun == "AS50")
 		{
 			fieldOfView = as50Far - scaleAs50 * (value - 0.3f);
 			silderValueLastAS50 = value;
-			standard = as50StandardSensivity;
+			standard = as50StandardSensitivity;
 			// The AS50 uses 1.2, so at slider 0.3 it gets 0.3 * 0.9 = 0.27.
-			rightControl.SetSensitivety(standard * (1.2f - value));
+			rightControl.SetSensitivity(standard * (1.2f - value));
 		}
 		// The cast truncates, so 35.9 becomes 35.
 		SetFieldOfView((int)fieldOfView);

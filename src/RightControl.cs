@@ -19,8 +19,8 @@ public class RightControl : MonoBehaviour {
 	public InputItem horizontal;
 	public InputItem vetical;
 	
-	private float sensitivetyH = 0.04f;
-	private float sensitivetyV = 0.015f;
+	private float sensitivityH = 0.04f;
+	private float sensitivityV = 0.015f;
 	
 	private float sliderValue = 0.5f;
 	
@@ -29,8 +29,8 @@ public class RightControl : MonoBehaviour {
 	private bool showGuide = false;
 	
 	public bool isAiming;
-	private float oldSensitiveyH;
-	private float oldSensitiveyV;
+	private float oldSensitivityH;
+	private float oldSensitivityV;
 	private int nearToFarNguiPos = 320;
 	
 	public Transform fireButton;
@@ -43,12 +43,12 @@ public class RightControl : MonoBehaviour {
 		if(MyDefine.anice){
 			sliderValue = PlayerPrefs.GetFloat("RValue", 0.5f);
 			if(sliderValue - 0.5f > 0.01f){
-				sensitivetyH = 0.04f + (sliderValue - 0.5f)*0.08f;
-				sensitivetyV = 0.015f + (sliderValue - 0.5f)*0.03f;
+				sensitivityH = 0.04f + (sliderValue - 0.5f)*0.08f;
+				sensitivityV = 0.015f + (sliderValue - 0.5f)*0.03f;
 			}
 			else if(sliderValue - 0.5f < -0.01f){
-				sensitivetyH = 0.04f - (0.5f - sliderValue)*0.04f;
-				sensitivetyV = 0.015f - (0.5f - sliderValue)*0.015f;
+				sensitivityH = 0.04f - (0.5f - sliderValue)*0.04f;
+				sensitivityV = 0.015f - (0.5f - sliderValue)*0.015f;
 			}
 		
 			scaleH = 800f / Screen.width;
@@ -63,8 +63,8 @@ public class RightControl : MonoBehaviour {
 			showGuide = true;
 		}
 		nearToFarNguiPos = (int)((nearToFarNguiPos + 400) / scaleH);
-		oldSensitiveyH = sensitivetyH;
-		oldSensitiveyV = sensitivetyV;
+		oldSensitivityH = sensitivityH;
+		oldSensitivityV = sensitivityV;
 		
 		ftop = (int)((fireButton.localPosition.y + fireButtonWidth+240) / scaleV);
 		fbottom = (int)((fireButton.localPosition.y - fireButtonWidth+240) / scaleV);
@@ -72,13 +72,13 @@ public class RightControl : MonoBehaviour {
 		fright = (int)((fireButton.localPosition.x + fireButtonWidth+400) / scaleH);
 	}
 	
-	public void SetSensitivety(float times){
-		sensitivetyH = oldSensitiveyH*times;
-		sensitivetyV = oldSensitiveyV*times;
+	public void SetSensitivity(float times){
+		sensitivityH = oldSensitivityH*times;
+		sensitivityV = oldSensitivityV*times;
 	}
-	public void BackSensitivety(){
-		sensitivetyH = oldSensitiveyH;
-		sensitivetyV = oldSensitiveyV;
+	public void BackSensitivity(){
+		sensitivityH = oldSensitivityH;
+		sensitivityV = oldSensitivityV;
 	}
 	
 	void Update () {
@@ -116,8 +116,8 @@ public class RightControl : MonoBehaviour {
 					if(theTouch.phase == TouchPhase.Moved){
 						deltaP = theTouch.deltaPosition;
 						
-						horizontal.axis = deltaP.x * sensitivetyH;
-						vetical.axis = deltaP.y * sensitivetyV;
+						horizontal.axis = deltaP.x * sensitivityH;
+						vetical.axis = deltaP.y * sensitivityV;
 						
 						if(showGuide){
 							offsetTotal += Mathf.Abs(horizontal.axis);
