@@ -30,7 +30,7 @@ public class MyAim : MonoBehaviour {
 	/// Only "AWP", "AW50" and "AS50" can aim. The comparisons are exact, so "Deagle" or any other
 	/// name cannot.
 	/// </summary>
-	string selectdGun = "Deagle";
+	string selectedGun = "Deagle";
 
 	/// <summary>
 	/// Field of view is the Far value at slider 0.3 and approaches the Near value as the slider
@@ -48,9 +48,9 @@ public class MyAim : MonoBehaviour {
 	/// <summary>
 	/// Last slider value per rifle, restored the next time that rifle scopes in.
 	/// </summary>
-	float silderValueLastWap = 0.3f;
-	float silderValueLastAW50 = 0.3f;
-	float silderValueLastAS50 = 0.3f;
+	float sliderValueLastAwp = 0.3f;
+	float sliderValueLastAW50 = 0.3f;
+	float sliderValueLastAS50 = 0.3f;
 
 
 	float awpStandardSensitivity = 0.5f;
@@ -126,29 +126,29 @@ public class MyAim : MonoBehaviour {
 		{
 			buttonsDisabledWhenAiming[i].gameObject.SetActive(false);
 		}
-		if(selectdGun == "AWP")
+		if(selectedGun == "AWP")
 		{
 			nearLow.enabled = true;
-			OnSliderChange(silderValueLastWap);
-			NearToFar.sliderValue = silderValueLastWap;
+			OnSliderChange(sliderValueLastAwp);
+			NearToFar.sliderValue = sliderValueLastAwp;
 			// Gun and hand meshes stay hidden while scoped. StopAiming and ShowHandAndGun turn
 			// them back on.
 			wapGun.GetComponent<SkinnedMeshRenderer>().enabled = false;
 			wapHand.GetComponent<SkinnedMeshRenderer>().enabled = false;
 		}
-		else if(selectdGun == "AW50")
+		else if(selectedGun == "AW50")
 		{
 			nearHigh.enabled = true;
-			NearToFar.sliderValue = silderValueLastAW50;
-			OnSliderChange(silderValueLastAW50);
+			NearToFar.sliderValue = sliderValueLastAW50;
+			OnSliderChange(sliderValueLastAW50);
 			aw50Hand.GetComponent<SkinnedMeshRenderer>().enabled = false;
 			aw50Gun.GetComponent<SkinnedMeshRenderer>().enabled = false;
 		}
-		else if(selectdGun == "AS50")
+		else if(selectedGun == "AS50")
 		{
 			nearHigh.enabled = true;
-			NearToFar.sliderValue = silderValueLastAS50;
-			OnSliderChange(silderValueLastAS50);
+			NearToFar.sliderValue = sliderValueLastAS50;
+			OnSliderChange(sliderValueLastAS50);
 			as50Gun.GetComponent<SkinnedMeshRenderer>().enabled = false;
 			as50Hand.GetComponent<SkinnedMeshRenderer>().enabled = false;
 		}
@@ -157,17 +157,17 @@ public class MyAim : MonoBehaviour {
 
 	public void ShowHandAndGun()
 	{
-		if(selectdGun == "AS50")
+		if(selectedGun == "AS50")
 		{
 			as50Gun.GetComponent<SkinnedMeshRenderer>().enabled = true;
 			as50Hand.GetComponent<SkinnedMeshRenderer>().enabled = true;
 		}
-		else if(selectdGun == "AW50")
+		else if(selectedGun == "AW50")
 		{
 			aw50Hand.GetComponent<SkinnedMeshRenderer>().enabled = true;
 			aw50Gun.GetComponent<SkinnedMeshRenderer>().enabled = true;
 		}
-		else if(selectdGun == "AWP")
+		else if(selectedGun == "AWP")
 		{
 			wapGun.GetComponent<SkinnedMeshRenderer>().enabled = true;
 			wapHand.GetComponent<SkinnedMeshRenderer>().enabled = true;
@@ -194,14 +194,14 @@ public class MyAim : MonoBehaviour {
 		{
 			buttonsDisabledWhenAiming[i].gameObject.SetActive(true);
 		}
-		if(selectdGun == "AWP")
+		if(selectedGun == "AWP")
 		{
 			nearLow.enabled = false;
 			SetFieldOfView(60);
 			wapGun.GetComponent<SkinnedMeshRenderer>().enabled = true;
 			wapHand.GetComponent<SkinnedMeshRenderer>().enabled = true;
 		}
-		else if(selectdGun == "AW50")
+		else if(selectedGun == "AW50")
 		{
 			nearHigh.enabled = false;
 			SetFieldOfView(60);
@@ -209,7 +209,7 @@ public class MyAim : MonoBehaviour {
 			aw50Gun.GetComponent<SkinnedMeshRenderer>().enabled = true;
 
 		}
-		else if(selectdGun == "AS50")
+		else if(selectedGun == "AS50")
 		{
 			nearHigh.enabled = false;
 			SetFieldOfView(60);
@@ -222,8 +222,8 @@ public class MyAim : MonoBehaviour {
 
 	public void SetGun(string name)
 	{
-		selectdGun = name;
-		if(selectdGun == "AWP" || selectdGun == "AW50" || selectdGun == "AS50")
+		selectedGun = name;
+		if(selectedGun == "AWP" || selectedGun == "AW50" || selectedGun == "AS50")
 		{
 			canAim = true;
 		}
@@ -255,28 +255,28 @@ public class MyAim : MonoBehaviour {
 		// An unknown gun gets a field of view of 60, and sensitivity is left unchanged.
 		float fieldOfView = 60f;
 		float standard = 0.5f;
-		if(selectdGun == "AWP")
+		if(selectedGun == "AWP")
 		{
 			// AWP examples: 0.3 gives 45, 0.65 gives 35, 0.999 gives about 25.03. Values below 0.3
 			// widen past 45, for example 0 gives 53.57.
 			fieldOfView = awpFar - scaleAwp * (value - 0.3f);
-			silderValueLastWap = value;
+			sliderValueLastAwp = value;
 			standard = awpStandardSensitivity;
 			// Sensitivity falls as zoom rises: 0.5 * (1.3 - 0.3) = 0.5 at slider 0.3, and about
 			// 0.15 near 1.0.
 			rightControl.SetSensitivity(standard * (1.3f - value));
 		}
-		else if(selectdGun == "AW50")
+		else if(selectedGun == "AW50")
 		{
 			fieldOfView = aw50Far - scaleAw50 * (value - 0.3f);
-			silderValueLastAW50 = value;
+			sliderValueLastAW50 = value;
 			standard = aw50StandardSensitivity;
 			rightControl.SetSensitivity(standard *(1.3f - value));
 		}
-		else if(selectdGun == "AS50")
+		else if(selectedGun == "AS50")
 		{
 			fieldOfView = as50Far - scaleAs50 * (value - 0.3f);
-			silderValueLastAS50 = value;
+			sliderValueLastAS50 = value;
 			standard = as50StandardSensitivity;
 			// The AS50 uses 1.2, so at slider 0.3 it gets 0.3 * 0.9 = 0.27.
 			rightControl.SetSensitivity(standard * (1.2f - value));
