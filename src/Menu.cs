@@ -27,10 +27,10 @@ public class Menu : MonoBehaviour {
 		// The rate panel appears only when returning to this menu. The key defaults to 1, so it
 		// shows until something stores another value.
 		if (isBack && PlayerPrefs.GetInt ("showRatePanel", 1)==1) {
-			GameObject g1 = (GameObject)Instantiate (ratePanel);
-			g1.transform.parent = GameObject.Find ("Panel").transform;
-			g1.transform.localPosition = new Vector3 (0, 0, 0);
-			g1.transform.localScale =  new Vector3  (1, 1, 1);
+			GameObject ins = (GameObject)Instantiate (ratePanel);
+			ins.transform.parent = GameObject.Find ("Panel").transform;
+			ins.transform.localPosition = new Vector3 (0, 0, 0);
+			ins.transform.localScale =  new Vector3  (1, 1, 1);
 		} 
 
 
